@@ -1,0 +1,36 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class volumeCntrl : MonoBehaviour {
+    public Image soundIMage;
+    public Sprite soundOn;
+    public Sprite soundOff;
+    public bool isSoundOn;
+    public AudioSource source;
+
+    void Start()
+    {
+        // The icon always starts as on, whatever isSoundOn holds, and source.mute is left as it
+        // is.
+        soundIMage.sprite = soundOn;
+    }
+
+    /// <summary>
+    /// Flips the flag, the icon and source.mute together so they stay in step.
+    /// </summary>
+    public void toggleSound()
+    {
+        if (isSoundOn)
+        {
+            isSoundOn = false;
+            soundIMage.sprite = soundOff;
+            source.mute = true;            
+        }
+        else
+        {
+            isSoundOn = true;
+            soundIMage.sprite = soundOn;
+            source.mute = false;
+        }
+    }
+}

@@ -37,7 +37,6 @@ public class GameScene
 		volume.soundIMage = button.AddComponent<Image>();
 		volume.soundOn = new Sprite("sound on");
 		volume.soundOff = new Sprite("sound off");
-		volume.isSoundOn = true;
 		volume.source = audio.source;
 
 		earth = new GameObject("Earth").AddComponent<Earth>();

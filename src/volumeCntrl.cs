@@ -10,8 +10,8 @@ public class volumeCntrl : MonoBehaviour {
 
     void Start()
     {
-        // The icon always starts as on, whatever isSoundOn holds, and source.mute is left as it
-        // is.
+        // The icon always starts as on and source.mute is left as it is, so the flag starts on too.
+        isSoundOn = true;
         soundIMage.sprite = soundOn;
     }
 

@@ -287,7 +287,7 @@ public class numbers : MonoBehaviour {
 	/// </summary>
 	public void repositionImageRend()
 	{
-		imageRenderer.transform.localPosition = new Vector3(ImageStartPos.x, ImageStartPos.y, ImageStartPos.z);
+		imageRenderer.transform.localPosition = ImageStartPos;
 		// An emptied tile's image goes back to half size; grow() scales it to 1.1 when seeded.
 		if (val == 0 ) {
 						imageRenderer.transform.localScale = new Vector3 (0.5f, 0.5f, 0.5f);
